@@ -189,7 +189,7 @@ public class Upgrades : MonoBehaviour {
             PlayerPrefs.SetInt("value6", value6);
             PlayerPrefs.SetInt("UpgradesVelocidadePagosValue", UpgradesVelocidadePagosValue);
             PlayerPrefs.SetInt("UpgradesDefesaPagosValue", UpgradesDefesaPagosValue);
-            PlayerPrefs.SetInt("UpgradesAtaquePagosValue", UpgradesForcaPagosValue);
+            PlayerPrefs.SetInt("UpgradesForcaPagosValue", UpgradesForcaPagosValue);
         }
     }
 

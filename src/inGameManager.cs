@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class inGameManager : MonoBehaviour
+{
+    public static bool PodeAtacar;
+}
