@@ -227,4 +227,14 @@ public class GameTests
         Play("click screen SaveScreen");
         Assert.Contains("Error : ", saida.ToString());
     }
+
+    [Fact]
+    public void Start_SaysWhatItDoesNotKnowAndReadsOn()
+    {
+        StringWriter saida = new StringWriter();
+        Console.SetOut(saida);
+        Play("load Loja", "voar", "load Lua", "click Upgrades comprar", "key Q", "click Traducoes changeLanguage 1");
+        Assert.Equal(4, saida.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries).Length);
+        Assert.Equal(1, Traducoes.IdiomaIndex);
+    }
 }

@@ -84,7 +84,8 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> Behaviours()
         {
-            return objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray().Where(b => b.gameObject.activeSelf);
+            // Checked as each is reached, since an earlier script may hide a later object.
+            return objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray().Where(b => b.gameObject.activeSelf);
         }
 
         static void Send(string method)

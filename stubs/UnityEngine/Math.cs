@@ -94,8 +94,9 @@ namespace UnityEngine
 
         static float Degrees(double radians)
         {
+            // From 0 up to 360: a tiny negative angle, or -0, reads 0.
             float degrees = (float)(radians * 180 / Math.PI);
-            return degrees < 0 ? degrees + 360 : Math.Abs(degrees);
+            return degrees < 0 ? (degrees + 360) % 360 : Math.Abs(degrees);
         }
     }
 
