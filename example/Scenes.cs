@@ -1,7 +1,6 @@
 // The game's scenes, built in code with the game's components wired as each scene file would hold
 // them (engine scenes are not written here).
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,11 +30,6 @@ public static class Scenes
         GameObject go = new GameObject(name);
         go.SetActive(active);
         return go.AddComponent<T>();
-    }
-
-    static Text Text(string name, bool active = true)
-    {
-        return Add<Text>(name, active);
     }
 
     static Image[] Images(string name, int count)
@@ -78,20 +72,21 @@ public static class Scenes
         Inventario inventory = Inventory();
         UiManager ui = Add<UiManager>("UiManager");
         ui.inventoryAcess = inventory;
-        ui.Ouro_Text = Text("Ouro");
-        ui.Dinheiro_Text = Text("Dinheiro");
+        ui.Ouro_Text = Add<Text>("Ouro");
+        ui.Dinheiro_Text = Add<Text>("Dinheiro");
 
         Upgrades upgrades = Add<Upgrades>("Upgrades");
         upgrades.inventoryAcess = inventory;
         upgrades.UpgradeValuesDinheiro = new[] { 20, 40, 80, 160 };
         upgrades.UpgradeValuesOuro = new[] { 2, 4, 8, 16 };
-        upgrades.telaDeConfirmacaoDeUpgrade = Text("Confirmacao", false).gameObject;
-        upgrades.dinheiro_Text = Text("Preco Dinheiro");
-        upgrades.ouro_Text = Text("Preco Ouro");
-        Text semDinheiro = Text("SemDinheiro", false);
+        Text confirmacao = Add<Text>("Confirmacao", false);
+        upgrades.telaDeConfirmacaoDeUpgrade = confirmacao.gameObject;
+        upgrades.dinheiro_Text = Add<Text>("Preco Dinheiro");
+        upgrades.ouro_Text = Add<Text>("Preco Ouro");
+        Text semDinheiro = Add<Text>("SemDinheiro", false);
         semDinheiro.gameObject.AddComponent<desableThis>();
         upgrades.SemDinheiroText = semDinheiro.gameObject;
-        Text termino = Text("TerminoUpgrade", false);
+        Text termino = Add<Text>("TerminoUpgrade", false);
         upgrades.TerminoUpgrade = termino.gameObject;
         upgrades.UpgradesForcaDefault = Markers("Forca");
         upgrades.UpgradesForcaPagos = Markers("Forca Paga");
@@ -105,7 +100,7 @@ public static class Scenes
         reward.rewardButton = Add<Button>("Presente Diario");
         reward.rewardButton.interactable = false;
 
-        Translations((Text("Titulo"), "Loja", "Shop"), (upgrades.telaDeConfirmacaoDeUpgrade.GetComponent<Text>(), "Comprar upgrade?", "Buy upgrade?"),
+        Translations((Add<Text>("Titulo"), "Loja", "Shop"), (confirmacao, "Comprar upgrade?", "Buy upgrade?"),
             (semDinheiro, "Dinheiro insuficiente", "Not enough money"), (termino, "Upgrade completo", "Upgrade complete"));
 
         Loja loja = Add<Loja>("Loja");
@@ -153,7 +148,7 @@ public static class Scenes
         ui.HudCarretilha2 = Add<Image>("Hud Carretilha Terceira");
 
         Add<Upgrades>("Upgrades").inventoryAcess = inventory;
-        Translations((Text("Titulo"), "Inventário", "Inventory"), (Text("Rabiola Titulo"), "Rabiola", "Tail"), (Text("Linha Titulo"), "Linha", "Line"));
+        Translations((Add<Text>("Titulo"), "Inventário", "Inventory"), (Add<Text>("Rabiola Titulo"), "Rabiola", "Tail"), (Add<Text>("Linha Titulo"), "Linha", "Line"));
     }
 
     static SwipeDetector Swipes()
