@@ -14,7 +14,7 @@ namespace UnityEngine
         public static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static int frame;
-        static double time;
+        static double time => frame * (double)Time.deltaTime;
 
         internal class Coroutine
         {
@@ -61,7 +61,6 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            time = frame * (double)Time.deltaTime;
             Send("FixedUpdate");
             foreach (MonoBehaviour b in Behaviours().Where(b => !b.started))
             {
