@@ -66,7 +66,10 @@ public class DailyReward : MonoBehaviour
 
     public void GetRewardDay()
     {
-        // Adds one gold, then saves both the day and the gold balance.
+        // Adds one gold once a day, then saves both the day and the gold balance.
+        if (canGetReward != "Yes") return;
+        canGetReward = "No";
+        rewardButton.interactable = false;
         inventoryAcess.dinheiro_OURO += 1;
         isPlayerPrefs("Set");
     }

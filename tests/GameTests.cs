@@ -41,7 +41,9 @@ public class GameTests
         Play("load Loja");
         Assert.True(Find<DailyReward>().rewardButton.interactable);
         int ouro = Find<Inventario>().dinheiro_OURO;
-        Play("click DailyReward GetRewardDay", "load Loja");
+        Play("click DailyReward GetRewardDay", "click DailyReward GetRewardDay");
+        Assert.False(Find<DailyReward>().rewardButton.interactable);
+        Play("load Loja");
         Assert.Equal(ouro + 1, Find<Inventario>().dinheiro_OURO);
         Assert.False(Find<DailyReward>().rewardButton.interactable);
         Play("key Space", "load Loja");
