@@ -215,7 +215,7 @@ public class TheNew3DAI : MonoBehaviour {
 			_animator.SetBool ("IsFly" , false);
 		}
 	}
-	void Disbica(bool Lado, bool StartTime , string isContinuous){
+	void Disbica(bool Lado, bool StartTime , string direcao){
 		// Restarting the timer means the rate set by the latest call always lasts 0.3 s before it
 		// is zeroed.
 		StopCoroutine ("ResetDisbicar");
@@ -225,10 +225,10 @@ public class TheNew3DAI : MonoBehaviour {
 		// ChangeRotation is passed in as Lado before this flip, so consecutive calls alternate
 		// sides. A "Direita" pair at -80 and then 200 turns -80*0.2 + 200*0.3 = 44 degrees net.
 		ChangeRotation = !ChangeRotation;
-		if (isContinuous == "Direita") {
+		if (direcao == "Direita") {
 			Esquerda = -80;
 			Direita = 200;
-		} else if (isContinuous == "Esquerda") {
+		} else if (direcao == "Esquerda") {
 			Esquerda = -200;
 			Direita = 80;
 		}
