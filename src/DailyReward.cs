@@ -51,9 +51,8 @@ public class DailyReward : MonoBehaviour
 
     void SetRewardDay()
     {
-        DateTime date = DateTime.Now;
         // Only the day of the month (1–31) is compared, not the full date.
-        currentDay = date.Day;
+        currentDay = DateTime.Now.Day;
 
         if (yesterDay != currentDay)
         {
